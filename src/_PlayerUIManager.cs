@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// This Class Basically Contains All the Mthdod which needs to be worked in the Actual Play Scene

@@ -1,0 +1,6 @@
+/// <summary>
+/// Type of a _Constants field; no members yet.
+/// </summary>
+public enum RiflesType
+{
+}
