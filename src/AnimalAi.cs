@@ -56,6 +56,8 @@ public class AnimalAi : MonoBehaviour
 
     void FixedUpdate()
     {
+        distanceToPlayer = Vector3.Distance(transform.position, player.transform.position);
+
         // Every later branch also checks animalDie, so a dead animal neither moves nor switches
         // clips and the die clip started by AnimalDamage keeps playing.
         if (animalDie)

@@ -47,6 +47,8 @@ public class AnimalDamage : MonoBehaviour
         if (targetKilling)
         {
             _Constants.killCounter++;
+            // Asks EnemySpawning for the next enemy of the level.
+            _Constants.regenerateEnemy = true;
             // Equality check: the level completes on the exact kill that reaches the totalEnemies
             // set by GameController.
             if (_Constants.killCounter == _Constants.totalEnemies)

@@ -47,6 +47,7 @@ public class _PlayerUIManager : MonoBehaviour
 		_EventManager.ZoomValueChange += ZoomValueChange;
 		_EventManager.JumpPressed += JumpPressed;
 		_EventManager.JumpUnPressed += JumpUnPressed;
+		_EventManager.Reload += Reload;
 		#endregion
 
 	}
@@ -66,6 +67,7 @@ public class _PlayerUIManager : MonoBehaviour
         _EventManager.ZoomValueChange -= ZoomValueChange;
 		_EventManager.JumpPressed -= JumpPressed;
 		_EventManager.JumpUnPressed -= JumpUnPressed;
+		_EventManager.Reload -= Reload;
 
 		#endregion
 	}
@@ -218,6 +220,11 @@ public class _PlayerUIManager : MonoBehaviour
 	void JumpUnPressed()
 	{
 		playerInputObject.GetComponent<InputControl> ().jumpPress = false;
+	}
+
+	void Reload()
+	{
+		playerInputObject.GetComponent<InputControl> ().reloadPress = true;
 	}
 
 	public void AutoShoot()

@@ -8,5 +8,6 @@ public class InputControl : MonoBehaviour
     public bool zoomHold;
     public bool sprintHold;
     public bool jumpPress;
+    public bool reloadPress;
     public float mouseWheel;
 }
