@@ -411,6 +411,11 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get { return Host.SceneName(buildIndex); } }
         public int buildIndex { get; internal set; }
+
+        public GameObject[] GetRootGameObjects()
+        {
+            return Host.objects.Where(g => g.inScene && g.transform.parent == null).ToArray();
+        }
     }
 
     public static class SceneManager

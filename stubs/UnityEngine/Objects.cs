@@ -123,6 +123,11 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        public T[] GetComponents<T>()
+        {
+            return components.OfType<T>().ToArray();
+        }
+
         public T GetComponentInParent<T>()
         {
             return transform.GetComponentInParent<T>();
