@@ -133,11 +133,11 @@ public class AnimalAi : MonoBehaviour
             Debug.Log("hi");
             anim.Play(attack2Anim.name);
         }
-        // Damage is gated on nextAttack, which moves forward by attackRate (3 s) each time damage
-        // is applied.
+        // Damage is gated on nextAttack, which is set attackRate (3 s) past the time damage is
+        // applied.
         if (Time.time > nextAttack && !animalDie)
         {
-            nextAttack += attackRate;
+            nextAttack = Time.time + attackRate;
 
 
 

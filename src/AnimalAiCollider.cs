@@ -102,7 +102,8 @@ public class AnimalAiCollider : MonoBehaviour
     {
         
         // The first call sets the step to the current time. Attacking first at t=10 hits at once
-        // and sets nextAttack to 3+10=13. Each later hit adds 3.
+        // and sets nextAttack to 3+10=13. Each later hit adds 3, but never to less than 3 s from
+        // now, so a hit after a pause in attacking is not followed by one every step.
         if(!once)
         {
             once = true;
@@ -118,7 +119,7 @@ public class AnimalAiCollider : MonoBehaviour
         {
             // The attack clip restarts on every hit that lands.
             anim.Play(attack2Anim.name);
-            nextAttack += attackRate;
+            nextAttack = Mathf.Max(nextAttack + attackRate, Time.time + 3f);
             transform.LookAt(player.transform.position);
             // damagePower is set per animal in the inspector.
             player.GetComponent<FPSPlayer>().ApplyDamage(damagePower);

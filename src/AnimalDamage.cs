@@ -29,7 +29,8 @@ public class AnimalDamage : MonoBehaviour
     {
         animalLife -= damageAmount;
         gameObject.GetComponent<AnimalAiCollider>().hitted = true;
-        if (animalLife <= 0)
+        // A dead animal waiting to be removed is not killed, paid for or counted again.
+        if (animalLife <= 0 && !GetComponent<AnimalAiCollider>().animalDie)
         {
             AnimalDie();
         }

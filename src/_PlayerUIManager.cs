@@ -123,7 +123,11 @@ public class _PlayerUIManager : MonoBehaviour
 
     void ZoomPressed()
     {
-      
+        // No object is tagged "gun" during a weapon swap, so there is nothing to zoom.
+        if (GameObject.FindGameObjectWithTag("gun") == null)
+        {
+            return;
+        }
         // Weapons with an aiming crosshair only need the held zoom input; the others also get the
         // zoom slider and the scope overlay.
         if (GameObject.FindGameObjectWithTag("gun").GetComponentInParent<WeaponBehavior>().showAimingCrosshair)
@@ -156,7 +160,7 @@ public class _PlayerUIManager : MonoBehaviour
     void ZoomReleased()
     {
         playerInputObject.GetComponent<InputControl>().zoomHold = false;
-        if(!GameObject.FindGameObjectWithTag("gun").GetComponentInParent<WeaponBehavior>().showAimingCrosshair)
+        if(GameObject.FindGameObjectWithTag("gun") != null && !GameObject.FindGameObjectWithTag("gun").GetComponentInParent<WeaponBehavior>().showAimingCrosshair)
         {
             // The slider stays visible while the player is still zoomed.
             if (!playerInputObject.GetComponent<FPSPlayer>().zoomed)

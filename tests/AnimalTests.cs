@@ -35,6 +35,9 @@ public class AnimalTests : GameTest
         RunUntil(() => player.hitPoints < 100, 5);
         Assert.True(player.hitPoints < 100);
         Assert.True(Vector3.Distance(deer.transform.position, player.transform.position) <= ai.minDistanceToPlayer);
+        // A first attack more than 3 s into the game hits once, not every step until the rate catches up.
+        Host.Run(0.1f);
+        Assert.Equal(97, player.hitPoints);
     }
 
     [Fact]
@@ -63,6 +66,13 @@ public class AnimalTests : GameTest
         Assert.False(ai.follow || ai.attack);
         Host.Run(3.1f);
         Assert.False(Active("Alert"));
+
+        // Attacking again much later hits once, not every step until the rate catches up.
+        Host.Run(3);
+        PlayerAt(animal.transform.position);
+        RunUntil(() => player.hitPoints < 100 - ai.damagePower, 4);
+        Host.Run(0.1f);
+        Assert.Equal(100 - 2 * ai.damagePower, player.hitPoints);
     }
 
     [Fact]
@@ -85,6 +95,12 @@ public class AnimalTests : GameTest
         damage.AnimalDamaged(60);
         Assert.True(animal.GetComponent<Animation>().IsPlaying("die"));
         Assert.Contains("SoundManager plays fox", logs);
+        // A hit before removal kills it no second time: no second reward, no second kill counted.
+        int coins = PlayerPrefs.GetInt(_Constants.totalCoins);
+        int kills = _Constants.killCounter;
+        damage.AnimalDamaged(10);
+        Assert.Equal(coins, PlayerPrefs.GetInt(_Constants.totalCoins));
+        Assert.Equal(kills, _Constants.killCounter);
         Host.Run(2.9f);
         Assert.True(Active("Fox"));
         Host.Run(0.2f);

@@ -154,6 +154,11 @@ namespace UnityEngine
             return value < min ? min : value > max ? max : value;
         }
 
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
+
         public static float Lerp(float a, float b, float t)
         {
             return a + (b - a) * Clamp(t, 0, 1);
