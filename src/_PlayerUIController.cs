@@ -26,7 +26,7 @@ public class _PlayerUIController : MonoBehaviour {
     public void FirePressed()
     {
         // Each on-screen button only raises an event; the subscribed _PlayerUIManager does the
-        // work, so a button with no subscriber in the scene does nothing here.
+        // work. A button with no subscriber in the scene throws here.
         _EventManager.FirePressed();
     }
 	public void JumpPressed()

@@ -11,8 +11,8 @@ public class _PlayerUIManager : MonoBehaviour
 	/// <summary>
 	/// Dimmed fire-button tint (alpha .4), used while the auto-shoot preference is 0.
 	/// </summary>
-	Color cl = new Color(255,255,255,.4f);
-	Color cl1 = new Color(255,255,255,255);
+	Color dimmedFireColor = new Color(255,255,255,.4f);
+	Color fullFireColor = new Color(255,255,255,255);
 	public GameObject playerInputObject;
     public Slider playerHealthSlider;
     public Text ammoText;
@@ -21,16 +21,16 @@ public class _PlayerUIManager : MonoBehaviour
     public GameObject GunChnageButton;
     public Image fireButton;
 	public GameObject AutoShootImage;
-	/// <summary>
-	/// Subscribe in OnEnable and unsubscribe in OnDisable so a disabled or destroyed HUD is never
-	/// called by the static events.
-	/// </summary>
 	private bool once;
 	 
 
 
 
     #region event registration(using c#)
+    /// <summary>
+    /// Subscribe in OnEnable and unsubscribe in OnDisable so a disabled or destroyed HUD is never
+    /// called by the static events.
+    /// </summary>
     void OnEnable()
     {
 		#region Event Registration
@@ -82,17 +82,17 @@ public class _PlayerUIManager : MonoBehaviour
 			
 			PlayerPrefs.SetInt(_Constants.autoShoot,1);
 			AutoShootImage.SetActive(true);
-			fireButton.color = cl;
+			fireButton.color = dimmedFireColor;
 		}
 		if(PlayerPrefs.GetInt(_Constants.autoShoot) == 0)
 		{
 			AutoShootImage.SetActive(true);
-			fireButton.color = cl;
+			fireButton.color = dimmedFireColor;
 		}
 		if(PlayerPrefs.GetInt(_Constants.autoShoot) == 1)
 		{
 			AutoShootImage.SetActive(false);
-			fireButton.color = cl1;
+			fireButton.color = fullFireColor;
 		}
 		if (ZoomSlider != null)
         {
@@ -247,12 +247,12 @@ public class _PlayerUIManager : MonoBehaviour
 		if(PlayerPrefs.GetInt(_Constants.autoShoot) == 0)
 		{
 			AutoShootImage.SetActive(true);
-			fireButton.color = cl;
+			fireButton.color = dimmedFireColor;
 		}
 		if(PlayerPrefs.GetInt(_Constants.autoShoot) == 1)
 		{
 			AutoShootImage.SetActive(false);
-			fireButton.color = cl1;
+			fireButton.color = fullFireColor;
 		}
 		
 	}
