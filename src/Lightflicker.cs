@@ -3,7 +3,7 @@ using UnityEngine;
 public class Lightflicker : MonoBehaviour {
 	
 	Light mylight;
-	float randomintensity;
+	float noiseOffset;
 	public float minFlickerIntensity=.5f;
 	public float maxFlickerIntensity=2.5f;
 
@@ -12,13 +12,13 @@ public class Lightflicker : MonoBehaviour {
 	{
 	// A random start offset puts each light on its own noise row, so lights do not flicker in
 	// step.
-	randomintensity = Random.Range(0.0f, 6.0f);
+	noiseOffset = Random.Range(0.0f, 6.0f);
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{
-	float perlin = Mathf.PerlinNoise(randomintensity, Time.time);
+	float perlin = Mathf.PerlinNoise(noiseOffset, Time.time);
 	mylight = GetComponent<Light>();
 	// Noise near 0.5 gives an intensity near 1.5 with the default range.
 	mylight.intensity = Mathf.Lerp(minFlickerIntensity, maxFlickerIntensity, perlin);
