@@ -10,7 +10,7 @@ public class _UIManager : MonoBehaviour
 
     public GameObject[] gunsArray;
 	public GameObject[] sniperSprcs;
-	int i=0;
+	int gunIndex=0;
 	int guns;
 	public GameObject gunsCam;
 	public GameObject[] snipersArray;
@@ -136,17 +136,17 @@ public class _UIManager : MonoBehaviour
     {
 		audioSource.PlayOneShot (buttonSound);
 		// Stops at the last gun instead of wrapping round.
-		if (i < gunsArray.Length-1)
+		if (gunIndex < gunsArray.Length-1)
 		{
-			i++;
+			gunIndex++;
             for (int j = 0; j < gunsArray.Length; j++)
             {
                 gunsArray[j].SetActive(false);
             }
-            gunsArray[i].SetActive(true);
-			gunsCam.GetComponent<RotateCamera>().OriginTransform =  gunsArray [i].transform;
+            gunsArray[gunIndex].SetActive(true);
+			gunsCam.GetComponent<RotateCamera>().OriginTransform =  gunsArray [gunIndex].transform;
         }
-		_Constants.constSelectedGunNumber = i;
+		_Constants.constSelectedGunNumber = gunIndex;
 		for (int j = 0; j < sniperSprcs.Length; j++)
 		{
 			sniperSprcs[j].SetActive(false);
@@ -159,20 +159,20 @@ public class _UIManager : MonoBehaviour
     {
 		audioSource.PlayOneShot (buttonSound);
 		// Steps back and clamps at 0 instead of wrapping round.
-		if (i >= 0)
+		if (gunIndex >= 0)
 		{
-			i--;
-			if(i<0)
+			gunIndex--;
+			if(gunIndex<0)
 			{
-				i=0;
+				gunIndex=0;
 			}
             for (int j = 0; j < gunsArray.Length; j++)
             {
                 gunsArray[j].SetActive(false);
             }
-            gunsArray[i].SetActive(true);
-			gunsCam.GetComponent<RotateCamera>().OriginTransform =  gunsArray [i].transform;
-			_Constants.constSelectedGunNumber = i;
+            gunsArray[gunIndex].SetActive(true);
+			gunsCam.GetComponent<RotateCamera>().OriginTransform =  gunsArray [gunIndex].transform;
+			_Constants.constSelectedGunNumber = gunIndex;
         }
 		for (int j = 0; j < sniperSprcs.Length; j++)
 		{
@@ -192,8 +192,8 @@ public class _UIManager : MonoBehaviour
 		gunsArray = new GameObject[guns];
 		guns = 0;
 		// Switching category always starts again at the first gun, which must exist.
-		i = 0;
-		_Constants.constSelectedGunNumber = i;
+		gunIndex = 0;
+		_Constants.constSelectedGunNumber = gunIndex;
 		for (int j = 0; j < PistolsArray.Length; j++) 
 		{
 			gunsArray [guns] = PistolsArray [j];
@@ -213,8 +213,8 @@ public class _UIManager : MonoBehaviour
 		guns = snipersArray.Length;
 		gunsArray = new GameObject[guns];
 		guns = 0;
-		i = 0;
-		_Constants.constSelectedGunNumber = i;
+		gunIndex = 0;
+		_Constants.constSelectedGunNumber = gunIndex;
 		for (int j = 0; j < snipersArray.Length; j++) 
 		{
 			gunsArray [guns] = snipersArray [j];
@@ -234,8 +234,8 @@ public class _UIManager : MonoBehaviour
 		guns = riflesArray.Length;
 		gunsArray = new GameObject[guns];
 		guns = 0;
-		i = 0;
-		_Constants.constSelectedGunNumber = i;
+		gunIndex = 0;
+		_Constants.constSelectedGunNumber = gunIndex;
 		for (int j = 0; j < riflesArray.Length; j++) 
 		{
 			gunsArray [guns] = riflesArray [j];
